@@ -237,6 +237,7 @@ namespace serial_tool
             this.cbx_COMPort.Name = "cbx_COMPort";
             this.cbx_COMPort.Size = new System.Drawing.Size(60, 20);
             this.cbx_COMPort.TabIndex = 65;
+            this.cbx_COMPort.Click += new System.EventHandler(this.cbx_COMPort_Click);
             // 
             // 托盘notifyIcon
             // 
