@@ -16,6 +16,7 @@ import argparse
 import os
 import pty
 import select
+import signal
 import tty
 
 BLOCK = 4096
@@ -27,6 +28,7 @@ def main():
     ap.add_argument("--ssd", action="store_true", help="answer as an SSD board (UC by default)")
     ap.add_argument("--out", default="epd_picture.bin", help="file that keeps the picture bytes")
     args = ap.parse_args()
+    signal.signal(signal.SIGTERM, signal.default_int_handler)   # kill ends it as Ctrl+C does, link removed
 
     master, slave = pty.openpty()
     tty.setraw(slave)   # kept open, so the port stays up between the program's opens
