@@ -62,7 +62,7 @@ namespace Com_Tool.Tests
         {
             Ui.WithForm(form =>
             {
-                Get(form, "textBox_massage").Text = "";
+                Ui.Get<TextBox>(form, "textBox_massage").Text = "";
                 Ui.Get<CheckBox>(form, "checkBox_4Gray").Checked = true;
                 Ui.Get<CheckBox>(form, "checkBox_16Gray").Checked = true;
                 Ui.Get<CheckBox>(form, "checkBox_256Gray").Checked = true;
@@ -73,8 +73,6 @@ namespace Com_Tool.Tests
                     "Partial Refresh On", "Partial Refresh Off", "" }, Ui.Status(form));
             });
         }
-
-        static Control Get(Form1 form, string field) => Ui.Get<Control>(form, field);
 
         /// <summary>Opens the picture, saves it as a C file with the dialog answered, and reads the arrays back.</summary>
         static Dictionary<string, byte[]> SaveCFile(string model, string picture, string greyBox = null)

@@ -28,6 +28,7 @@ namespace Com_Tool.Tests
         readonly int master, slave;
         readonly string device;
         readonly List<byte> received = new List<byte>();
+        readonly HashSet<string> links = new HashSet<string>();
 
         public TestBoard()
         {
@@ -45,6 +46,7 @@ namespace Com_Tool.Tests
         {
             File.Delete(port);
             symlink(device, port);
+            links.Add(port);
         }
 
         void Listen()
@@ -87,7 +89,8 @@ namespace Com_Tool.Tests
 
         public void Dispose()
         {
-            File.Delete("COM3");
+            foreach (var port in links)
+                File.Delete(port);
             close(slave);
             close(master);
         }

@@ -64,7 +64,7 @@ namespace Com_Tool.Tests
         /// <summary>What a dialog answered by <see cref="Answer"/> showed.</summary>
         public sealed class Dialog
         {
-            public string Caption, Text;
+            public string Text;
         }
 
         /// <summary>Answers the next modal dialog once it shows: types fileName into a file dialog, then clicks the button.</summary>
@@ -78,7 +78,6 @@ namespace Com_Tool.Tests
                 if (dialog == null || Busy(dialog))
                     return;
                 timer.Dispose();
-                seen.Caption = dialog.Text;
                 seen.Text = Field(dialog, "msgbox_text") as string;
                 if (fileName != null)
                     dialog.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = fileName;
