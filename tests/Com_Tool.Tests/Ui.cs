@@ -54,8 +54,7 @@ namespace Com_Tool.Tests
             return condition();
         }
 
-        public static T Get<T>(object owner, string field) =>
-            (T)owner.GetType().GetField(field, Private).GetValue(owner);
+        public static T Get<T>(object owner, string field) => (T)Field(owner, field);
 
         public static void Click(Form1 form, string button) => Get<Button>(form, button).PerformClick();
 
