@@ -99,23 +99,13 @@ namespace Com_Tool.Tests
                 });
         }
 
-        /// <summary>length bytes of fill, with the given ranges set to value.</summary>
-        static byte[] Bytes(int length, byte fill, params (int start, int count, byte value)[] ranges)
-        {
-            var bytes = Enumerable.Repeat(fill, length).ToArray();
-            foreach (var (start, count, value) in ranges)
-                for (int i = start; i < start + count; i++)
-                    bytes[i] = value;
-            return bytes;
-        }
-
         [Fact]
         public void SaveCFileWritesTheUcArrayWithTheColumnsReversed()
         {
             var arrays = SaveCFile("UC", Ui.Picture("uc.png", 212, 104, (Ui.Column(0, 104), Color.Black)));
             // 13 bytes a column, 8 rows a byte; the last column comes first
             Assert.Equal(new[] { "gImage_uc" }, arrays.Keys);
-            Assert.Equal(Bytes(2756, 0xff, (2743, 13, 0x00)), arrays["gImage_uc"]);
+            Assert.Equal(Ui.Bytes(2756, 0xff, (2743, 13, 0x00)), arrays["gImage_uc"]);
         }
 
         [Fact]
@@ -123,8 +113,8 @@ namespace Com_Tool.Tests
         {
             var arrays = SaveCFile("UC", Ui.Picture("red.png", 212, 104, (Ui.Column(0, 104), Color.Black), (Ui.Column(1, 104), Red)));
             Assert.Equal(new[] { "gImage_BWred", "gImage_RWred" }, arrays.Keys);
-            Assert.Equal(Bytes(2756, 0xff, (2743, 13, 0x00)), arrays["gImage_BWred"]);
-            Assert.Equal(Bytes(2756, 0xff, (2730, 13, 0x00)), arrays["gImage_RWred"]);
+            Assert.Equal(Ui.Bytes(2756, 0xff, (2743, 13, 0x00)), arrays["gImage_BWred"]);
+            Assert.Equal(Ui.Bytes(2756, 0xff, (2730, 13, 0x00)), arrays["gImage_RWred"]);
         }
 
         [Fact]
@@ -133,7 +123,7 @@ namespace Com_Tool.Tests
             var arrays = SaveCFile("SSD", Ui.Picture("ssd.png", 250, 122, (Ui.Column(0, 122), Color.Black)));
             // 122 rows padded to 128: the 16th byte of a column holds rows 120, 121 and six white bits
             Assert.Equal(new[] { "gImage_ssd" }, arrays.Keys);
-            Assert.Equal(Bytes(4000, 0xff, (0, 15, 0x00), (15, 1, 0x3f)), arrays["gImage_ssd"]);
+            Assert.Equal(Ui.Bytes(4000, 0xff, (0, 15, 0x00), (15, 1, 0x3f)), arrays["gImage_ssd"]);
         }
 
         [Fact]
@@ -141,7 +131,7 @@ namespace Com_Tool.Tests
         {
             var arrays = SaveCFile("UC", Ui.Picture("grey.png", 212, 104, (Ui.Column(0, 104), Color.Black), (Ui.Column(1, 104), Grey)), "checkBox_4Gray");
             Assert.Equal(new[] { "gImage_4Ggrey" }, arrays.Keys);
-            Assert.Equal(Bytes(5512, 0xff, (5460, 26, 0xaa), (5486, 26, 0x00)), arrays["gImage_4Ggrey"]);
+            Assert.Equal(Ui.Bytes(5512, 0xff, (5460, 26, 0xaa), (5486, 26, 0x00)), arrays["gImage_4Ggrey"]);
         }
     }
 }

@@ -109,9 +109,7 @@ namespace Com_Tool.Tests
                 board.Answer(ssd: false);
                 DataReceived(form);
                 // black and white, then red: 2756 bytes each, in a 4096-byte block and the rest, each closed by 0d 0a
-                var data = Enumerable.Repeat((byte)0xff, 5512).ToArray();
-                for (int i = 0; i < 13; i++)
-                    data[2743 + i] = data[2756 + 2730 + i] = 0x00;
+                var data = Ui.Bytes(5512, 0xff, (2743, 13, 0x00), (2756 + 2730, 13, 0x00));
                 Assert.Equal(data.Take(4096).Concat(LineEnd).Concat(data.Skip(4096)).Concat(LineEnd), board.Take(5516));
                 Assert.Equal(new[] { "Successful handshake", "UC is connected", "Data complete:74%", "Data complete:100%", "Datas=5512 Bytes", "" },
                     Ui.Status(form).Skip(5));

@@ -146,6 +146,16 @@ namespace Com_Tool.Tests
             return file;
         }
 
+        /// <summary>length bytes of fill, with the given ranges set to value.</summary>
+        public static byte[] Bytes(int length, byte fill, params (int start, int count, byte value)[] ranges)
+        {
+            var bytes = Enumerable.Repeat(fill, length).ToArray();
+            foreach (var (start, count, value) in ranges)
+                for (int i = start; i < start + count; i++)
+                    bytes[i] = value;
+            return bytes;
+        }
+
         /// <summary>A column of a picture.</summary>
         public static Rectangle Column(int x, int height) => new Rectangle(x, 0, 1, height);
 
