@@ -120,10 +120,15 @@ namespace Com_Tool.Tests
         [Fact]
         public void SaveCFileWritesTheSsdArrayOf128Rows()
         {
-            var arrays = SaveCFile("SSD", Ui.Picture("ssd.png", 250, 122, (Ui.Column(0, 122), Color.Black)));
+            string picture = Ui.Picture("ssd.png", 250, 122, (Ui.Column(0, 122), Color.Black));
+            var arrays = SaveCFile("SSD", picture);
             // 122 rows padded to 128: the 16th byte of a column holds rows 120, 121 and six white bits
             Assert.Equal(new[] { "gImage_ssd" }, arrays.Keys);
             Assert.Equal(Ui.Bytes(4000, 0xff, (0, 15, 0x00), (15, 1, 0x3f)), arrays["gImage_ssd"]);
+
+            // 256-Gray: a byte a row, every one of the 122 rows read, then six white bytes
+            arrays = SaveCFile("SSD", picture, "checkBox_256Gray");
+            Assert.Equal(Ui.Bytes(32000, 0xff, (0, 122, 0x00)), arrays["gImage_256Gssd"]);
         }
 
         [Fact]

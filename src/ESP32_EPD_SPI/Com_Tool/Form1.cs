@@ -1224,9 +1224,9 @@ namespace serial_tool
                         {
                             for (int i = 0; i < 1; i++)
                             {
-                                if (y >= 61)//最后一行
+                                if (y >= 122)//最后一行
                                 {
-                                    data *= 16;
+                                    data = (byte)(data * 256);
                                     data += 0xff;
                                 }
                                 else
