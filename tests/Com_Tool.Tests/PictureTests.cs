@@ -106,6 +106,11 @@ namespace Com_Tool.Tests
             // 13 bytes a column, 8 rows a byte; the last column comes first
             Assert.Equal(new[] { "gImage_uc" }, arrays.Keys);
             Assert.Equal(Ui.Bytes(2756, 0xff, (2743, 13, 0x00)), arrays["gImage_uc"]);
+
+            // 122 rows padded white to 128: 16 bytes a column, in the black and in the red array
+            arrays = SaveCFile("UC", Ui.Picture("uc213.png", 250, 122, (Ui.Column(0, 122), Color.Black), (Ui.Column(1, 122), Red)));
+            Assert.Equal(Ui.Bytes(4000, 0xff, (3984, 15, 0x00), (3999, 1, 0x3f)), arrays["gImage_BWuc213"]);
+            Assert.Equal(Ui.Bytes(4000, 0xff, (3968, 15, 0x00), (3983, 1, 0x3f)), arrays["gImage_RWuc213"]);
         }
 
         [Fact]
@@ -137,6 +142,10 @@ namespace Com_Tool.Tests
             var arrays = SaveCFile("UC", Ui.Picture("grey.png", 212, 104, (Ui.Column(0, 104), Color.Black), (Ui.Column(1, 104), Grey)), "checkBox_4Gray");
             Assert.Equal(new[] { "gImage_4Ggrey" }, arrays.Keys);
             Assert.Equal(Ui.Bytes(5512, 0xff, (5460, 26, 0xaa), (5486, 26, 0x00)), arrays["gImage_4Ggrey"]);
+
+            // 122 rows padded white to 128: 32 bytes a column, the last column first
+            arrays = SaveCFile("UC", Ui.Picture("grey213.png", 250, 122, (Ui.Column(0, 122), Color.Black)), "checkBox_4Gray");
+            Assert.Equal(Ui.Bytes(8000, 0xff, (7968, 30, 0x00), (7998, 1, 0x0f)), arrays["gImage_4Ggrey213"]);
         }
     }
 }

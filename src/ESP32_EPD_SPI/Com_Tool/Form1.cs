@@ -524,6 +524,8 @@ namespace serial_tool
             Bitmap bitmap = new Bitmap(pictureBox1.Image);
             int width = bitmap.Width;
             int height = bitmap.Height;
+            if (height == 122)
+                height = 128;
 
             byte[] bw = new byte[10000000];
             int iBW = 0;
@@ -540,7 +542,7 @@ namespace serial_tool
                         for (int i = 0; i < 8; i++)
                         {
                             data *= 2;
-                            Color pixel1 = bitmap.GetPixel(x, y * 8 + i);
+                            Color pixel1 = y * 8 + i < bitmap.Height ? bitmap.GetPixel(x, y * 8 + i) : Color.White;
                             if ((pixel1.R <= 50 && pixel1.G <= 50 && pixel1.B <= 50))
                                 data = data;
                             else
@@ -604,6 +606,9 @@ namespace serial_tool
             Bitmap bitmap = new Bitmap(pictureBox1.Image);
             int width = bitmap.Width;
             int height = bitmap.Height;
+            //2.13寸的屏幕需要独立
+            if (height == 122)
+                height = 128;
             byte[] red = new byte[10000000];
             int iR = 0;
             byte data = 0;
@@ -619,7 +624,7 @@ namespace serial_tool
                         for (int i = 0; i < 8; i++)
                         {
                             data *= 2;
-                            Color pixel1 = bitmap.GetPixel(x, y * 8 + i);
+                            Color pixel1 = y * 8 + i < bitmap.Height ? bitmap.GetPixel(x, y * 8 + i) : Color.White;
                             if ((pixel1.R > 100 && pixel1.G <= 100 && pixel1.B <= 100))
                             {
                                 PictureDataRed_Flag = true;
@@ -633,9 +638,6 @@ namespace serial_tool
                         iR++;
                     }
                 }
-                //2.13寸的屏幕需要独立
-                if (height == 122)
-                    height = 128;
                 int bbbb = width * height / 8;
                 int lll = height / 8;
                 byte[] gggg = new byte[width * height / 8];
@@ -798,6 +800,8 @@ namespace serial_tool
             Bitmap bitmap = new Bitmap(pictureBox1.Image);
             int width = bitmap.Width;
             int height = bitmap.Height;
+            if (height == 122)
+                height = 128;
 
             byte[] red = new byte[100000000];
             int iR = 0;
@@ -813,7 +817,7 @@ namespace serial_tool
                         for (int i = 0; i < 4; i++)
                         {
                             data *= 4;
-                            Color pixel1 = bitmap.GetPixel(x, y * 4 + i);
+                            Color pixel1 = y * 4 + i < bitmap.Height ? bitmap.GetPixel(x, y * 4 + i) : Color.White;
                             if ((pixel1.R <= 10 && pixel1.G <= 10 && pixel1.B <= 10))
                                 data = data;
                             else if ((pixel1.R >= 240 && pixel1.G >= 240 && pixel1.B >= 240))
