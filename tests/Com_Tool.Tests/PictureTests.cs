@@ -134,6 +134,10 @@ namespace Com_Tool.Tests
             // 256-Gray: a byte a row, every one of the 122 rows read, then six white bytes
             arrays = SaveCFile("SSD", picture, "checkBox_256Gray");
             Assert.Equal(Ui.Bytes(32000, 0xff, (0, 122, 0x00)), arrays["gImage_256Gssd"]);
+
+            // 4-Gray: the 31st byte of a column holds rows 120 and 121, then two white pixels
+            arrays = SaveCFile("SSD", picture, "checkBox_4Gray");
+            Assert.Equal(Ui.Bytes(8000, 0xff, (0, 30, 0x00), (30, 1, 0x0f)), arrays["gImage_4Gssd"]);
         }
 
         [Fact]

@@ -918,7 +918,7 @@ namespace serial_tool
                             {
                                 if (y == 30)
                                 {
-                                    if (i < 1)
+                                    if (i < 2)
                                     {
                                         data *= 4;
                                         Color pixel1 = bitmap.GetPixel(x, y * 4 + i);
