@@ -113,6 +113,11 @@ namespace Com_Tool.Tests
                 Assert.Equal(data.Take(4096).Concat(LineEnd).Concat(data.Skip(4096)).Concat(LineEnd), board.Take(5516));
                 Assert.Equal(new[] { "Successful handshake", "UC is connected", "Data complete:74%", "Data complete:100%", "Datas=5512 Bytes", "" },
                     Ui.Status(form).Skip(5));
+
+                // inverted, the picture has no red left: the next handshake says so
+                Ui.Click(form, "button_reverse");
+                Ui.Click(form, "Button_send");
+                Assert.Equal(Handshake(0xf0, 0xa2, 0, 212, 104), board.Take(22));
             });
         }
 

@@ -1841,6 +1841,7 @@ namespace serial_tool
             {
                 databuff[i] = 0;
             }
+            PictureDataRed_Flag = false;
             sp.DiscardOutBuffer();
         }
 
