@@ -552,24 +552,22 @@ namespace serial_tool
                         iBW++;
                     }
                 }
-                int xxxx = width * height / 8;
-                int lll = height / 8;
-                byte[] aaaa = new byte[width * height / 8];
-                int iii = 0;
+                int Length = width * height / 8;
+                int line = height / 8;
+                byte[] reversed = new byte[Length];
+                int iLine = 0;
                 int m = 1;
-                byte cc = 0;
-                for (int ii = 0; ii < xxxx; ii++)
+                for (int ii = 0; ii < Length; ii++)
                 {
-                    cc = bw[xxxx - (lll * m - ii % lll)];
-                    iii++;
-                    if (iii >= lll)
+                    reversed[ii] = bw[Length - (line * m - ii % line)];
+                    iLine++;
+                    if (iLine >= line)
                     {
                         m++;
-                        iii = 0;
+                        iLine = 0;
                     }
-                    aaaa[ii] = cc;
                 }
-                return aaaa;
+                return reversed;
             }
             else
             {
@@ -638,24 +636,22 @@ namespace serial_tool
                         iR++;
                     }
                 }
-                int bbbb = width * height / 8;
-                int lll = height / 8;
-                byte[] gggg = new byte[width * height / 8];
-                int iii = 0;
+                int Length = width * height / 8;
+                int line = height / 8;
+                byte[] reversed = new byte[Length];
+                int iLine = 0;
                 int m = 1;
-                byte cc = 0;
-                for (int ii = 0; ii < bbbb; ii++)
+                for (int ii = 0; ii < Length; ii++)
                 {
-                    cc = red[bbbb - (lll * m - ii % lll)];
-                    iii++;
-                    if (iii >= lll)
+                    reversed[ii] = red[Length - (line * m - ii % line)];
+                    iLine++;
+                    if (iLine >= line)
                     {
                         m++;
-                        iii = 0;
+                        iLine = 0;
                     }
-                    gggg[ii] = cc;
                 }
-                return gggg;
+                return reversed;
             }
             else
             {
@@ -837,22 +833,20 @@ namespace serial_tool
                 }
                 int Length = width * height / 4;
                 int line = height / 4;
-                byte[] ddd = new byte[width * height / 4];
-                int iii = 0;
+                byte[] reversed = new byte[Length];
+                int iLine = 0;
                 int m = 1;
-                byte cc = 0;
                 for (int ii = 0; ii < Length; ii++)
                 {
-                    cc = red[Length - (line * m - ii % line)];
-                    iii++;
-                    if (iii >= line)
+                    reversed[ii] = red[Length - (line * m - ii % line)];
+                    iLine++;
+                    if (iLine >= line)
                     {
                         m++;
-                        iii = 0;
+                        iLine = 0;
                     }
-                    ddd[ii] = cc;
                 }
-                return ddd;
+                return reversed;
             }
             else
             {
