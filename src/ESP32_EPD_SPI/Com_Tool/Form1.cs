@@ -820,8 +820,8 @@ namespace serial_tool
                                 data += 3;
                             else
                             {
-                                int xs = ((pixel1.R + pixel1.G + pixel1.B) / 3);
-                                if (xs <= 127)
+                                int gray = ((pixel1.R + pixel1.G + pixel1.B) / 3);
+                                if (gray <= 127)
                                     data++;
                                 else
                                     data += 2;
@@ -865,8 +865,8 @@ namespace serial_tool
                                 data += 3;
                             else
                             {
-                                int xs = ((pixel1.R + pixel1.G + pixel1.B) / 3);
-                                if (xs <= 127)
+                                int gray = ((pixel1.R + pixel1.G + pixel1.B) / 3);
+                                if (gray <= 127)
                                     data++;
                                 else
                                     data += 2;
@@ -922,8 +922,8 @@ namespace serial_tool
                                             data += 3;
                                         else
                                         {
-                                            int xs = ((pixel1.R + pixel1.G + pixel1.B) / 3);
-                                            if (xs <= 127)
+                                            int gray = ((pixel1.R + pixel1.G + pixel1.B) / 3);
+                                            if (gray <= 127)
                                                 data++;
                                             else
                                                 data += 2;
@@ -950,8 +950,8 @@ namespace serial_tool
                                         data += 3;
                                     else
                                     {
-                                        int xs = ((pixel1.R + pixel1.G + pixel1.B) / 3);
-                                        if (xs <= 127)
+                                        int gray = ((pixel1.R + pixel1.G + pixel1.B) / 3);
+                                        if (gray <= 127)
                                             data++;
                                         else
                                             data += 2;
@@ -973,8 +973,8 @@ namespace serial_tool
                                     data += 3;
                                 else
                                 {
-                                    int xs = ((pixel1.R + pixel1.G + pixel1.B) / 3);
-                                    if (xs <= 127)
+                                    int gray = ((pixel1.R + pixel1.G + pixel1.B) / 3);
+                                    if (gray <= 127)
                                         data++;
                                     else
                                         data += 2;
@@ -1004,8 +1004,8 @@ namespace serial_tool
                                 data += 3;
                             else
                             {
-                                int xs = ((pixel1.R + pixel1.G + pixel1.B) / 3);
-                                if (xs <= 127)
+                                int gray = ((pixel1.R + pixel1.G + pixel1.B) / 3);
+                                if (gray <= 127)
                                     data++;
                                 else
                                     data += 2;
@@ -1781,9 +1781,9 @@ namespace serial_tool
                                 databuff[i] = 0;
                             sp.Write(data_CRC, 0, USART_CRC_LEN);
                             Thread.Sleep(100);  //延时等待发送完成
-                            float xs = ((float)(4096 * (iB + 1)) / (float)iBW);
-                            int xxx = (int)(xs * 100);
-                            textBox_massage.AppendText("Data complete:" + xxx.ToString() + "%\r\n");
+                            float ratio = (float)(4096 * (iB + 1)) / iBW;
+                            int percent = (int)(ratio * 100);
+                            textBox_massage.AppendText("Data complete:" + percent.ToString() + "%\r\n");
                         }
 
                         for (int i = 0; i < iBW % 4096; i++)
@@ -1809,9 +1809,9 @@ namespace serial_tool
                                 databuff[i] = 0;
                             sp.Write(data_CRC, 0, USART_CRC_LEN);
                             Thread.Sleep(100);  //延时等待发送完成
-                            float xs = ((float)(4096 * (iB + 1)) / (float)iBW);
-                            int xxx = (int)(xs * 100);
-                            textBox_massage.AppendText("Data complete:" + xxx.ToString() + "%\r\n");
+                            float ratio = (float)(4096 * (iB + 1)) / iBW;
+                            int percent = (int)(ratio * 100);
+                            textBox_massage.AppendText("Data complete:" + percent.ToString() + "%\r\n");
                         }
 
                         for (int i = 0; i < iBW % 4096; i++)
