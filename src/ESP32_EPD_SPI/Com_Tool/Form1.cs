@@ -1728,8 +1728,8 @@ namespace serial_tool
             data_CRC[0] = 0x0d;
             data_CRC[1] = 0x0a;
             byte[] bw = new byte[1000000];
+            byte[] data = new byte[1000000];
             byte[] red = new byte[1000000];
-            byte[] XXXX = new byte[1000000];
             byte[] databuff = new byte[4096];
             int iBW = 0;
 
@@ -1737,14 +1737,14 @@ namespace serial_tool
 
             if ((IC_model == 0xa1) && (UC_set == 1))
             {
-                red = GetPictureData(imageName);
-                XXXX = GetPictureDataRed(imageName);
+                data = GetPictureData(imageName);
+                red = GetPictureDataRed(imageName);
                 TXD_EN = 1;
             }
             else if ((IC_model == 0xd1) && (SSD_set == 1))
              {
-                red = GetPictureData_SSD(imageName);
-                XXXX = GetPictureDataRed_SSD(imageName);
+                data = GetPictureData_SSD(imageName);
+                red = GetPictureDataRed_SSD(imageName);
                 TXD_EN = 1;
              }
             else
@@ -1758,9 +1758,9 @@ namespace serial_tool
                 TXD_EN = 0;
                 iBW = width_pic * height_pic / 8;
                 for (int i5 = 0; i5 < iBW; i5++)
-                    bw[i5] = red[i5];
+                    bw[i5] = data[i5];
                 for (int i5 = 0; i5 < iBW; i5++)
-                    bw[i5 + iBW] = XXXX[i5];
+                    bw[i5 + iBW] = red[i5];
 
                 if ((width_pic <= 416 && height_pic <= 300) || (width_pic == 1304 && height_pic == 984)
                     || (width_pic == 960 && height_pic == 640) || (width_pic == 648 && height_pic == 480)
@@ -1774,7 +1774,7 @@ namespace serial_tool
                         for (int iB = 0; iB < iBWbuffer; iB++)
                         {
                             for (int i = 0; i < 4096; i++)
-                                databuff[i] = red[4096 * iB + i];
+                                databuff[i] = data[4096 * iB + i];
 
                             sp.Write(databuff, 0, 4096);
                             for (int i = 0; i < 4096; i++)  //清空一下数据区备用
@@ -1787,7 +1787,7 @@ namespace serial_tool
                         }
 
                         for (int i = 0; i < iBW % 4096; i++)
-                            databuff[i] = red[4096 * iBWbuffer + i];
+                            databuff[i] = data[4096 * iBWbuffer + i];
                         sp.Write(databuff, 0, iBW % 4096);
 
                         for (int i = 0; i < 4096; i++)  //清空一下数据区备用
@@ -1841,18 +1841,18 @@ namespace serial_tool
 
         private void Txt_save()
         {
-            byte[] red = new byte[1000000];
+            byte[] data = new byte[1000000];
             byte[] databuff = new byte[4096];
             string picture = Application.StartupPath + "\\img\\1.bmp";
 
-            red = GetPictureData(imageName);
+            data = GetPictureData(imageName);
 
             int datasize = width_pic * height_pic / 8;
             string ds = datasize.ToString();
             for (int i = 0; i < datasize; i++)
             {
-                save[i] = "0x" + Convert.ToString(red[i], 16);
-                switch (Convert.ToString(red[i], 16))           //改为两个字符
+                save[i] = "0x" + Convert.ToString(data[i], 16);
+                switch (Convert.ToString(data[i], 16))           //改为两个字符
                 {
                     case "0": save[i] = "0x00"; break;
                     case "1": save[i] = "0x01"; break;
@@ -2043,8 +2043,8 @@ namespace serial_tool
 
         private void button_SavePicture_Click(object sender, EventArgs e)
         {
+            byte[] data = new byte[100000000];
             byte[] red = new byte[100000000];
-            byte[] XXXX = new byte[100000000];
             string picture = Application.StartupPath + "\\img\\1.bmp";
             string[] strings = new string[100000000];
             string[] strings1 = new string[100000000];
@@ -2099,34 +2099,34 @@ namespace serial_tool
                 }
                 if (UC_set == 1 && Gray2_set == 1)
                 {
-                    red = GetPictureData(imageName);
-                    XXXX = GetPictureDataRed(imageName);
+                    data = GetPictureData(imageName);
+                    red = GetPictureDataRed(imageName);
                     ic = width * height / 8;
                 }
                 else if (SSD_set == 1 && Gray2_set == 1)
                 {
-                    red = GetPictureData_SSD(imageName);
-                    XXXX = GetPictureDataRed_SSD(imageName);
+                    data = GetPictureData_SSD(imageName);
+                    red = GetPictureDataRed_SSD(imageName);
                     ic = width * height / 8;
                 }
                 else if (UC_set == 1 && Gray4_set == 1)
                 {
-                    red = GetPictureData_4Gray(imageName);
+                    data = GetPictureData_4Gray(imageName);
                     ic = width * height / 4;
                 }
                 else if (SSD_set == 1 && Gray4_set == 1)
                 {
-                    red = GetPictureData_SSD_4Gray(imageName);
+                    data = GetPictureData_SSD_4Gray(imageName);
                     ic = width * height / 4;
                 }
                 else if ((UC_set == 1 || SSD_set == 1) && Gray16_set == 1)
                 {
-                    red = GetPictureData_16Gray(imageName);
+                    data = GetPictureData_16Gray(imageName);
                     ic = width * height / 2;
                 }
                 else if ((UC_set == 1 || SSD_set == 1) && Gray256_set == 1)
                 {
-                    red = GetPictureData_256Gray(imageName);
+                    data = GetPictureData_256Gray(imageName);
                     ic = width * height / 1;
                 }
                 else 
@@ -2139,8 +2139,8 @@ namespace serial_tool
                 ii = 0;
                 for (int ib = 0; ib < ic; ib++, ii++)
                 {
-                    strings[ii] = "0x" + Convert.ToString(red[ib], 16);
-                    strings1[ii] = "0x" + Convert.ToString(XXXX[ib], 16);
+                    strings[ii] = "0x" + Convert.ToString(data[ib], 16);
+                    strings1[ii] = "0x" + Convert.ToString(red[ib], 16);
                     strings[ii] = DataToAll(strings[ii]);
                     strings1[ii] = DataToAll(strings1[ii]);
                     ii++;
