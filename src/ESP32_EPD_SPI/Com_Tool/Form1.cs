@@ -173,7 +173,7 @@ namespace serial_tool
                 sp.PortName = cbx_COMPort.Text.Trim();
             else
                 sp.PortName = textBox_massage.Lines[0];
-            sp.BaudRate = Convert.ToInt32("115200");   /*波特率*/
+            sp.BaudRate = 115200;                       /*波特率*/
             sp.ReadTimeout = -1;                        /*超时*/
             sp.RtsEnable = true;                        //自动请求
             /**串口接收中断函数关联*/
@@ -1717,7 +1717,7 @@ namespace serial_tool
             data_Tx[USART_TX_LEN - 1] = 0x0a;
             /*发送数据*/
             sp.Write(data_Tx, 0, USART_TX_LEN);
-            for (int i = 0; i < 22; i++)
+            for (int i = 0; i < USART_TX_LEN; i++)
             {
                 data_Tx[i] = 0; 
             }
@@ -1733,7 +1733,6 @@ namespace serial_tool
             byte[] databuff = new byte[4096];
             int iBW = 0;
 
-            string picture = Application.StartupPath + "\\img\\1.bmp";
 
             if ((IC_model == 0xa1) && (UC_set == 1))
             {
@@ -1843,7 +1842,6 @@ namespace serial_tool
         {
             byte[] data = new byte[1000000];
             byte[] databuff = new byte[4096];
-            string picture = Application.StartupPath + "\\img\\1.bmp";
 
             data = GetPictureData(imageName);
 
@@ -2045,7 +2043,6 @@ namespace serial_tool
         {
             byte[] data = new byte[100000000];
             byte[] red = new byte[100000000];
-            string picture = Application.StartupPath + "\\img\\1.bmp";
             string[] strings = new string[100000000];
             string[] strings1 = new string[100000000];
             Bitmap p = new Bitmap(pictureBox1.Image);
@@ -2055,7 +2052,6 @@ namespace serial_tool
                 height = 128;
             int ic = 0;                         /*计算总数*/
             int jc = 0;                         /*计算总数*/
-            int iBW = 0;
             int ii = 0;
             saveFileDialog1.InitialDirectory = Application.StartupPath + "\\img\\1.c";
             saveFileDialog1.Filter = "bitmap(*.c)|*.c";
